@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ElectricArc : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        this.gameObject.SetActive(false);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Activation is one-way: nothing here hides the arc again.
+        if (Global.Conducting)
+        {
+            this.gameObject.SetActive(true);
+        }
+    }
+
+}
