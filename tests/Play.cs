@@ -1,0 +1,28 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The scripts share static state, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Plays the game as the example does: its scenes, presses, clicks, keys and frames.
+static class Play
+{
+    // Level1 from the menu, with the intro over.
+    public static void Level()
+    {
+        Game.Start();
+        Game.Press("play");
+        Game.Wait(2.1f);
+    }
+
+    public static GameObject[] Tagged(string tag)
+    {
+        return GameObject.FindGameObjectsWithTag(tag);
+    }
+
+    public static T Find<T>() where T : Component
+    {
+        return Host.objects.Select(o => o.GetComponent<T>()).First(c => c);
+    }
+}
