@@ -20,7 +20,7 @@ public class Cathode : MonoBehaviour
 
     }
 
-    void Disonnect()
+    void Disconnect()
     {
         Global.Conducting = false;
 

@@ -5,7 +5,7 @@ public class ElectricArc : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        this.gameObject.SetActive(false);
+        GetComponent<MeshRenderer>().enabled = false;
     }
 
     // Update is called once per frame
@@ -14,7 +14,7 @@ public class ElectricArc : MonoBehaviour
         // Activation is one-way: nothing here hides the arc again.
         if (Global.Conducting)
         {
-            this.gameObject.SetActive(true);
+            GetComponent<MeshRenderer>().enabled = true;
         }
     }
 

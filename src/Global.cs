@@ -54,16 +54,16 @@ public class Global : MonoBehaviour
         {
             ToMenu();
         }
-        if (Conducting)
-        {
-            Time.timeScale = 0;
-        }
         // Example: presentationTimer 2 hides the panel and resumes time 2 real seconds after
         // Start.
         if (Time.realtimeSinceStartup > initT + presentationTimer)
         {
             Time.timeScale = 1;
             presPannel.SetActive(false);
+        }
+        if (Conducting)
+        {
+            Time.timeScale = 0;
         }
 
     }

@@ -16,6 +16,21 @@ static class Play
         Game.Wait(2.1f);
     }
 
+    // Holds the two sheep where their areas join the anode to the cathode.
+    public static void Victory()
+    {
+        GameObject[] sheep = Tagged("Sheep");
+        Hold(sheep[0], -1, 1);
+        Hold(sheep[1], 1.5f, 1);
+        Game.Wait(0.1f);
+    }
+
+    public static void Hold(GameObject sheep, float x, float z)
+    {
+        sheep.GetComponent<enemy1AI>().speed = 0;
+        sheep.transform.position = new Vector3(x, 0.5f, z);
+    }
+
     public static GameObject[] Tagged(string tag)
     {
         return GameObject.FindGameObjectsWithTag(tag);
