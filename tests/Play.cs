@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The scripts share static state, so the tests run one at a time.
@@ -29,6 +30,11 @@ static class Play
     {
         sheep.GetComponent<enemy1AI>().speed = 0;
         sheep.transform.position = new Vector3(x, 0.5f, z);
+    }
+
+    public static string Scene
+    {
+        get { return SceneManager.GetActiveScene().name; }
     }
 
     public static GameObject[] Tagged(string tag)
