@@ -288,6 +288,6 @@ public static class Game
 
     static string Place(GameObject o)
     {
-        return $"at x {o.transform.position.x:F2} z {o.transform.position.z:F2}";
+        return $"at x {o.transform.position.x:F2} y {o.transform.position.y:F2} z {o.transform.position.z:F2}";
     }
 }
