@@ -276,7 +276,7 @@ public static class Game
     }
 
     // The components of that type on the scene's active objects.
-    static IEnumerable<T> All<T>() where T : Component
+    public static IEnumerable<T> All<T>() where T : Component
     {
         return Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).Where(c => c).ToList();
     }

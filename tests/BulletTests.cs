@@ -6,7 +6,7 @@ public class BulletTests
 {
     static ShmupBullet[] Flying()
     {
-        return Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<ShmupBullet>()).Where(b => b).ToArray();
+        return Game.All<ShmupBullet>().ToArray();
     }
 
     [Fact]

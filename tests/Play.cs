@@ -44,6 +44,6 @@ static class Play
 
     public static T Find<T>() where T : Component
     {
-        return Host.objects.Select(o => o.GetComponent<T>()).First(c => c);
+        return Game.All<T>().First();
     }
 }

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine: camera, light, renderer and sound, only the members the
 // scripts and the host call. Nothing is drawn or heard.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -9,11 +10,7 @@ namespace UnityEngine
         // The first camera in the scene.
         public static Camera main
         {
-            get
-            {
-                GameObject found = Host.objects.Find(o => o.GetComponent<Camera>() != null);
-                return found is null ? null : found.GetComponent<Camera>();
-            }
+            get { return Host.objects.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
         }
 
         // The camera looks straight down: screen x and y are world x and z.

@@ -144,7 +144,8 @@ namespace UnityEngine
         // overlapping colliders: trigger messages when either is a trigger, else collision ones.
         static void Physics()
         {
-            foreach (GameObject o in objects.Where(o => o.activeInHierarchy).ToList())
+            List<GameObject> active = objects.Where(o => o.activeInHierarchy).ToList();
+            foreach (GameObject o in active)
             {
                 Rigidbody body = o.GetComponent<Rigidbody>();
                 if (body != null && !body.isKinematic)
@@ -152,7 +153,7 @@ namespace UnityEngine
                     o.transform.position += body.velocity * Time.deltaTime;
                 }
             }
-            List<Collider> colliders = objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
+            List<Collider> colliders = active.Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; ++i)
             {
