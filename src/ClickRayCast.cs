@@ -44,7 +44,7 @@ public class ClickRayCast : MonoBehaviour
 					Vector3 pos = hit.point;
 					// Raises the tool by half its height so it sits on the hit surface.
 					pos.y += Global.ToolPrefab.transform.localScale.y / 2;
-					Instantiate(Global.ToolPrefab, pos, new Quaternion (0, 0, 0, 0));
+					Instantiate(Global.ToolPrefab, pos, new Quaternion (0, 0, 0, 1));
                         // Clearing the selection limits each chosen tool to a single placement.
                         Global.ToolPrefab = null;
                         Global.Selected = HAZARD.None;

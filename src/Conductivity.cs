@@ -91,6 +91,7 @@ public class Conductivity : MonoBehaviour
         var Renderer = GetComponent<MeshRenderer>();
         Material newMaterial = new Material(Shader.Find("Standard"));
         newMaterial.color = col;
+        Destroy(Renderer.material);
         Renderer.material = newMaterial;
 
     }
@@ -101,6 +102,7 @@ public class Conductivity : MonoBehaviour
         var Renderer = GetComponent<MeshRenderer>();
         Material newMaterial = new Material(Shader.Find("Standard"));
         newMaterial.color = col;
+        Destroy(Renderer.material);
         Renderer.material = newMaterial;
 
     }

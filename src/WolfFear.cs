@@ -22,7 +22,7 @@ public class WolfFear : MonoBehaviour
             {
                 // The object is moved 100 units up rather than destroyed. It keeps its tag and
                 // still shows up in tag searches.
-                gameObject.transform.SetPositionAndRotation(new Vector3(0, 100, 0), new Quaternion(0, 0, 0, 0));
+                gameObject.transform.SetPositionAndRotation(new Vector3(0, 100, 0), new Quaternion(0, 0, 0, 1));
                 dying = false;
             }
 

@@ -138,7 +138,7 @@ public class enemy1AI : MonoBehaviour
     // DIR IS NORMALIZED!
     void move(Vector3 dir)
     {
-        Debug.DrawRay(transform.position, transform.position + dir * 100, Color.blue);
+        Debug.DrawRay(transform.position, dir * 100, Color.blue);
 
         // If dir is zero, for example when standing exactly on the hazard, LookRotation has no
         // direction to face.
@@ -153,7 +153,7 @@ public class enemy1AI : MonoBehaviour
         if (closestHazard)
         {
             // Placed prefabs carry the "(Clone)" suffix, so both names are checked. Any other
-            // name, such as a box, leaves the state at questions with the last velocity kept.
+            // name, such as a box, lets the agent wander as with no hazard.
             if (closestHazard.name == "Fire" || closestHazard.name == "Fire(Clone)")
             {
                 state = STATE.runFromFire;
@@ -162,6 +162,10 @@ public class enemy1AI : MonoBehaviour
             {
                 state = STATE.toFood;
 
+            }
+            else if (timer <= 0)
+            {
+                state = STATE.rand;
             }
         }
         else

@@ -128,15 +128,16 @@ public class wolfAI : MonoBehaviour
         // move state.
         if (!Global.Conducting)
         {
-            Debug.DrawRay(transform.position, transform.position + dir * 100, Color.blue);
+            Debug.DrawRay(transform.position, dir * 100, Color.blue);
 
             transform.rotation = Quaternion.LookRotation(dir);
+            GetComponent<Rigidbody>().isKinematic = false;
             GetComponent<Rigidbody>().velocity = transform.forward * speed;
 
         }
         else
         {
-            // Halts the body and makes it kinematic. Nothing here turns isKinematic back off.
+            // Halts the body and makes it kinematic until Conducting is cleared.
             GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity*0;
             GetComponent<Rigidbody>().isKinematic = true;
 

@@ -32,7 +32,7 @@ public class HerdTests
     }
 
     [Fact]
-    public void ABoxNearestASheepLeavesItOnItsCourse()
+    public void ABoxNearestASheepLetsItWander()
     {
         Play.Level();
         Game.Press("box");
@@ -40,7 +40,7 @@ public class HerdTests
         Game.Wait(0.1f);
         Vector3 velocity = Sheep().GetComponent<Rigidbody>().velocity;
         Game.Wait(3);
-        Assert.Equal(velocity, Sheep().GetComponent<Rigidbody>().velocity);
+        Assert.NotEqual(velocity, Sheep().GetComponent<Rigidbody>().velocity);
     }
 
     [Fact]

@@ -33,7 +33,7 @@ public class VictoryTests
     }
 
     [Fact]
-    public void AnAreaLeavingTheCathodeClearsConducting()
+    public void AnAreaLeavingTheCathodeClearsConductingAndTheWolfGoesOn()
     {
         Game.Start();
         SceneManager.LoadScene("Empty");
@@ -48,11 +48,19 @@ public class VictoryTests
         area.AddComponent<Glow>();
         Game.Wait(0.1f);
         Assert.True(Global.Conducting);
+        Material red = area.GetComponent<MeshRenderer>().material;
+        Transform wolf = new GameObject("Wolf").transform;
+        wolf.gameObject.AddComponent<Rigidbody>();
+        wolf.gameObject.AddComponent<wolfAI>();
+        Game.Wait(0.1f);
+        Assert.False(red);
+        Assert.Equal(new Vector3(0, 0, 0), wolf.position);
         area.transform.position = new Vector3(0, 0, 10);
         Game.Wait(0.1f);
         Assert.False(Global.Conducting);
         Assert.False(area.GetComponent<Conductivity>().Connected);
         Assert.Equal(0, area.GetComponent<Light>().intensity);
+        Assert.NotEqual(new Vector3(0, 0, 0), wolf.position);
     }
 
     static GameObject Trigger(string name, float x)

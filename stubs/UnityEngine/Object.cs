@@ -68,9 +68,13 @@ namespace UnityEngine
             return (T)(Object)copy;
         }
 
+        // Like the engine, destroying null does nothing.
         public static void Destroy(Object obj)
         {
-            Host.toDestroy.Add(obj);
+            if (!(obj is null))
+            {
+                Host.toDestroy.Add(obj);
+            }
         }
     }
 
