@@ -17,7 +17,6 @@ public class ClickRayCast : MonoBehaviour
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			Debug.DrawRay(ray.origin, ray.direction * 100, Color.yellow);
 			RaycastHit hit;
-			hit = new RaycastHit();
 
 			Collider sphere = GetComponent<Collider> ();
 

@@ -87,7 +87,7 @@ public class Conductivity : MonoBehaviour
 
     void setColor()
     {
-        Color col = new Color(Color.red.r, Color.red.g, Color.red.b, Color.red.a);
+        Color col = Color.red;
         var Renderer = GetComponent<MeshRenderer>();
         Material newMaterial = new Material(Shader.Find("Standard"));
         newMaterial.color = col;
