@@ -149,7 +149,7 @@ public class wolfAI : MonoBehaviour
     {
         if (closestSheep)
         {
-            Vector3 diff = closestSheep.gameObject.transform.position - transform.position;
+            Vector3 diff = closestSheep.transform.position - transform.position;
 
             float dist = Vector3.SqrMagnitude(diff);
             // Example: a sheep 3 units away gives 9 < 16 and is chased. At 5 units, 25 is out of

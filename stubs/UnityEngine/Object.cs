@@ -93,11 +93,6 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }
