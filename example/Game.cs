@@ -228,7 +228,7 @@ public static class Game
         return button;
     }
 
-    // The scene, the time, then a line for each thing a job changes.
+    // The scene, the time, then a line for each thing that play changes.
     public static string State()
     {
         List<string> lines = new List<string> { $"scene {SceneManager.GetActiveScene().name} time {Time.time:F2} timeScale {Time.timeScale}" };
